@@ -238,6 +238,14 @@
                                                         <asp:DropDownList ID="ddlPartType" runat="server" Font-Bold="True" Font-Names="Book Antiqua"
                                                             Font-Size="Medium" CssClass="arrow" AutoPostBack="True" OnSelectedIndexChanged="ddlPartType_SelectedIndexChanged">
                                                         </asp:DropDownList>
+                                                        <asp:TextBox ID="txtPartType" runat="server" Visible="false"></asp:TextBox>
+                                                        <asp:CheckBoxList ID="cblPartType" runat="server" Visible="false">
+                                                        </asp:CheckBoxList>
+                                                        <asp:DropDownList ID="ddlConcentration" runat="server" Visible="false">
+                                                            <asp:ListItem Value="0">All</asp:ListItem>
+                                                        </asp:DropDownList>
+                                                        <asp:Button ID="btnext" runat="server" Visible="false" />
+                                                        <asp:Image ID="imgNoRec" runat="server" Visible="false" />
                                                     </ContentTemplate>
                                                 </asp:UpdatePanel>
                                             </div>
@@ -492,7 +500,7 @@
                                                             onkeypress="display1()" Font-Size="Medium"></asp:TextBox>
                                                         <asp:FilteredTextBoxExtender ID="FilteredTextBoxExtender9" runat="server" TargetControlID="txtexcelname1"
                                                             FilterType="LowercaseLetters, UppercaseLetters, Custom, Numbers" ValidChars="(),.[]_"
-                                                            InvalidChars="/\">
+                                                            InvalidChars="\/">
                                                         </asp:FilteredTextBoxExtender>
                                                     </td>
                                                     <td>

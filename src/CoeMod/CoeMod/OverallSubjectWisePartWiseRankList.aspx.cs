@@ -98,9 +98,11 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             if (cblGroupBy.Items.Count == 0)
                 return;
 
+            string partChosen = ddlPartType.SelectedValue;
             partTypeDisplayValue();
+            selectText(ddlPartType, partChosen);
 
-            columnfield = " and Parttype='I'";
+            columnfield = string.Empty;
 
             if (ddlReportType.Items.Count > 0)
             {
@@ -111,7 +113,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             if (ddlPartType.Items.Count > 0)
             {
                 string partTypeName = ddlPartType.SelectedItem.Text.Trim();
-                columnfield += " and Parttype='" + SqlText(partTypeName) + "'";
+                columnfield += " and Parttype='" + SqlText(cblPartType.Items.FindByText(partTypeName).Value) + "'";
                 useRedirectUrlPath = useRedirectUrlPath.Replace("PartType", partTypeName);
                 if (partTypeName.Trim().ToLower() != "part i")
                 {
@@ -141,14 +143,6 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                             cblColumnOrder.Items[row].Enabled = false;
                         }
                     }
-                }
-            }
-            ddlRankBy.Items.Clear();
-            for (int row = 0; row < cblGroupBy.Items.Count; row++)
-            {
-                if (cblGroupBy.Items[row].Selected == true)
-                {
-                    ddlRankBy.Items.Add(spar[row] + "");
                 }
             }
             ddlRankBySubject.Items.Clear();
@@ -183,9 +177,9 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             return;
         }
         string[] dociln1 = textName();
-        txtexcelname1.Text = dociln1[0] + " - " + dociln1[1] + " - " + dociln1[2] + " - " + ddlBatch.SelectedItem.Text + " - " + ddlDegree.SelectedItem.Text + " - " + ddlBranch.SelectedItem.Text + " - " + ddlReportType.SelectedItem.Text;
+        txtexcelname1.Text = dociln1[0] + " - " + dociln1[1] + " - " + dociln1[2] + " - " + ddlBatch.SelectedItem.Text + " - " + cblDegree.SelectedItem.Text + " - " + cblBranch.SelectedItem.Text + " - " + ddlReportType.SelectedItem.Text;
         FpStudentsRankList.Visible = true;
-        string querydegree = "select distinct d.Degree_name from Department r, Degree d,Course c where c.Course_Id=d.Course_Id and r.Dept_Code=d.Dept_Code and d.Degree_code='" + SqlText(ddlBranch.SelectedItem.Value) + "'";
+        string querydegree = "select distinct d.Degree_name from Department r, Degree d,Course c where c.Course_Id=d.Course_Id and r.Dept_Code=d.Dept_Code and d.Degree_code='" + SqlText(cblBranch.SelectedItem.Value) + "'";
         DataSet dsdegree = d2.select_method_wo_parameter(querydegree, "Text");
         if (dsdegree.Tables[0].Rows.Count > 0)
         {
@@ -319,12 +313,14 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             Session["columnheadernamecount"] = "";
             if (!IsPostBack)
             {
+                bindFilters(0);
+                reportTypeForm();
                 first();
                 visibleFalselb();
-                semStrentgh = d2.semesterCount(ddlBatch.SelectedItem.Text, ddlBranch.SelectedItem.Value, batch, year);
-                semStrentghsub = d2.semesterCount(ddlBatch.SelectedItem.Text, ddlBranch.SelectedItem.Value, "", "");
+                semStrentgh = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, batch, year);
+                semStrentghsub = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, "", "");
                 has.Clear();
-                has.Add("college_code", ddlCollege.SelectedItem.Value);
+                has.Add("college_code", cblCollege.SelectedItem.Value);
                 has.Add("@testdate", year);
                 has.Add("batch_year", ddlBatch.SelectedItem.Value);
                 has.Add("criteria_no", ddlConcentration.SelectedItem.Value);
@@ -337,7 +333,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 ds = d2.select_method_wo_parameter("Proc_Common_Marksfetch", "sp", has);
                 try
                 {
-                    limitval = d2.GetFunctionv("select LabelPrefix from Grade_master where college_code='" + SqlText(ddlCollege.SelectedItem.Value) + "' and batch_year in ('" + SqlText(ddlBatch.SelectedItem.Value) + "')and Degree_code ='" + SqlText(ddlBranch.SelectedItem.Value) + "' and Semester = 1 and Exam_Year='" + DateTime.Now.Year + "'and exam_month='" + DateTime.Now.Month + "'");
+                    limitval = d2.GetFunctionv("select LabelPrefix from Grade_master where college_code='" + SqlText(cblCollege.SelectedItem.Value) + "' and batch_year in ('" + SqlText(ddlBatch.SelectedItem.Value) + "')and Degree_code ='" + SqlText(cblBranch.SelectedItem.Value) + "' and Semester = 1 and Exam_Year='" + DateTime.Now.Year + "'and exam_month='" + DateTime.Now.Month + "'");
                     string[] getstuff = limitval.Split(',');
                     if (getstuff.Length > 1)
                     {
@@ -419,7 +415,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                         if (columnValues.Tables[3].Rows.Count > 0)
                         {
                             string rowFilter = string.Empty;
-                            rowFilter = "Parttype='I'";
+                            rowFilter = "Value='I'";
                             DataView dataView = new DataView(columnValues.Tables[3]);
                             dataView.RowFilter = rowFilter;
                             if (dataView.Count == 0)
@@ -432,7 +428,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                             }
                             if (rowFilter == "")
                             {
-                                rowFilter = "Parttype<>'I'";
+                                rowFilter = "Value<>'I'";
                                 dataView.RowFilter = rowFilter;
                                 if (dataView.Count == 0)
                                 {
@@ -535,7 +531,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                     selectWhere = " and Degree_code in (" + selectWhere + ")";
                 }
             }
-            string selectCommand = "select distinct Part_Type, case when len(Part_Type)<=3 and Part_Type<>'No Group' then 'Part '+Part_Type else Part_Type end as PartName from Exam_type where college_code='" + SqlText(ddlCollege.SelectedValue) + "'" + selectWhere + " order by Part_Type desc";
+            string selectCommand = "select distinct Part_Type, case when len(Part_Type)<=3 and Part_Type<>'No Group' then 'Part '+Part_Type else Part_Type end as PartName from Exam_type where college_code='" + SqlText(cblCollege.SelectedValue) + "'" + selectWhere + " order by Part_Type desc";
             dsPart.Tables.Add(dirAcc.selectDataTable(selectCommand));
             selectCommand = "select Configurationname, Configurationvalue from Partconfiguration";
             dsPart.Tables.Add(dirAcc.selectDataTable(selectCommand));
@@ -656,7 +652,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     {
         try
         {
-            if (ddlCollege.Items.Count == 0 && ddlBranch.Items.Count == 0 && cblBranch.Items.Count == 0 && ddlPartType.Items.Count == 0 || this.cblPartType.Items.Count == 0)
+            if (cblCollege.Items.Count == 0 && cblBranch.Items.Count == 0 && cblBranch.Items.Count == 0 && ddlPartType.Items.Count == 0 || this.cblPartType.Items.Count == 0)
                 return;
             int partCount = cblPartType.Items.Count;
             int cblCount = cblBranch.Items.Count;
@@ -814,21 +810,13 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
 
     public void bindHeaderall()
     {
-        int coun = 1;
-        if (cblColumnOrder.Items[coun].Selected == true)
-        {
-            FpStudentsRankList.Sheets[0].ColumnCount++;
-            FpStudentsRankList.Sheets[0].Columns[FpStudentsRankList.Sheets[0].ColumnCount - 1].Width = 55;
-            FpStudentsRankList.Sheets[0].SetColumnMerge(FpStudentsRankList.Sheets[0].ColumnCount - 1, FarPoint.Web.Spread.Model.MergePolicy.Always);
-        }
-
         double count = 1;
 
         for (int i = 0; i < cblColumnOrder.Items.Count; i++)
         {
             if (i >= 1 && ddlPartType.Items.Count > 0)
             {
-                if (cblColumnOrder.Items[i].Enabled == false)
+                if (cblColumnOrder.Items[i].Enabled == false && cblColumnOrder.Items[i].Text != "Rank")
                 {
                     continue;
                 }
@@ -836,6 +824,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             if (cblColumnOrder.Items[i].Selected && cblColumnOrder.Items[i].Text.Trim().ToLower() != "enrollment no")
             {
                 FpStudentsRankList.Sheets[0].ColumnCount++;
+                FpStudentsRankList.Sheets[0].ColumnHeader.Cells[0, FpStudentsRankList.Sheets[0].ColumnCount - 1].Text = cblColumnOrder.Items[i].Text;
                 if (partwise == true)
                 {
                     if (count == 1)
@@ -921,5 +910,626 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             }
         }
         return ctrlval;
+    }
+
+    DAccess2 d2 = new DAccess2();
+    DAccess2 dirAcc = new DAccess2();
+    Hashtable hash = new Hashtable();
+    DataSet ds = new DataSet();
+    string batch = string.Empty;
+    string year = string.Empty;
+    int subjectFormat = 0;
+    string[] partitionColumns = new string[] { "College Name", "Stream", "Edulevel", "Batch Year", "Department Name", "Course Name", "Subject Name", "Subject Code" };
+    string[] studentColumns = new string[] { "College Name", "collname", "Batch Year", "Batch_Year", "Stream", "Stream", "Edulevel", "Edu_Level", "Course Name", "Course_Name", "Department Name", "Dept_Name", "Degree Name", "Degree_name", "Semester", "semester", "Register No", "Reg_No", "Roll No", "Roll_No", "Admission No", "Roll_Admit", "Student Name", "Stud_Name", "Subject Name", "subject_name", "Subject Code", "subject_code" };
+
+    string usercode
+    {
+        get { return Convert.ToString(Session["usercode"]); }
+    }
+
+    string useRedirectUrlPath
+    {
+        get { return Convert.ToString(ViewState["useRedirectUrlPath"]); }
+        set { ViewState["useRedirectUrlPath"] = value; }
+    }
+
+    /// <summary>
+    /// Report heading: college, batch, degree, branch, report type and part type
+    /// </summary>
+    void useRedirectUrlReport()
+    {
+        useRedirectUrlPath = txtCollege.Text + " - " + ddlBatch.SelectedValue + " - " + txtDegree.Text + " - " + txtBranch.Text + " - " + ddlReportType.SelectedItem.Text + " - " + ddlPartType.SelectedValue;
+    }
+
+    string[] textName()
+    {
+        return new string[] { txtCollege.Text, txtStream.Text, ddlEduLevel.SelectedValue };
+    }
+
+    void visibleFalselb()
+    {
+        divMainContents.Visible = false;
+        divPopAlert.Visible = false;
+        lbl_norec1.Visible = false;
+        lblErrSearch.Visible = false;
+        Printcontrol1.Visible = false;
+    }
+
+    void alertMessage(string message)
+    {
+        lblAlertMsg.Text = message;
+        divPopAlert.Visible = true;
+    }
+
+    static void selectText(DropDownList ddl, string text)
+    {
+        ListItem item = ddl.Items.FindByText(text);
+        if (item != null)
+        {
+            ddl.SelectedIndex = ddl.Items.IndexOf(item);
+        }
+    }
+
+    /// <summary>
+    /// The ticked values of a list, quoted for an in(...)
+    /// </summary>
+    static string selectedValues(CheckBoxList cbl)
+    {
+        string values = string.Empty;
+        foreach (ListItem li in cbl.Items)
+        {
+            if (li.Selected == true)
+            {
+                values += "'" + SqlText(li.Value) + "',";
+            }
+        }
+        return values == "" ? "''" : values.TrimEnd(',');
+    }
+
+    void bindList(ListControl list, string selectCommand)
+    {
+        DataSet dsList = d2.select_method_wo_parameter(selectCommand, "Text");
+        list.Items.Clear();
+        list.DataSource = dsList;
+        list.DataValueField = dsList.Tables[0].Columns[0].ColumnName;
+        list.DataTextField = dsList.Tables[0].Columns[dsList.Tables[0].Columns.Count - 1].ColumnName;
+        list.DataBind();
+    }
+
+    void bindCheckList(CheckBox chk, CheckBoxList cbl, TextBox txt, string label, string selectCommand)
+    {
+        bindList(cbl, selectCommand);
+        chk.Checked = true;
+        checkAll(chk, cbl, txt, label);
+    }
+
+    /// <summary>
+    /// Fills the filter lists from the given one on, in the page's order: college, stream, edu level, batch, degree, branch, semester, part type, subject
+    /// </summary>
+    void bindFilters(int from)
+    {
+        try
+        {
+            if (from <= 0)
+                bindCheckList(chkCollege, cblCollege, txtCollege, "College", "select college_code, collname from collinfo order by college_code");
+            if (from <= 1)
+                bindCheckList(chkStream, cblStream, txtStream, "Stream", "select distinct Stream from Course where college_code in(" + selectedValues(cblCollege) + ") order by Stream");
+            if (from <= 2)
+                bindList(ddlEduLevel, "select distinct Edu_Level from Course where college_code in(" + selectedValues(cblCollege) + ") and Stream in(" + selectedValues(cblStream) + ") order by Edu_Level");
+            if (from <= 3)
+            {
+                string selectCommand = "select distinct Batch_Year from Registration where college_code in(" + selectedValues(cblCollege) + ") order by Batch_Year desc";
+                bindList(ddlBatch, selectCommand);
+                bindCheckList(chkBatch, cblBatch, txtBatch, "Batch", selectCommand);
+            }
+            if (from <= 4)
+                bindCheckList(chkDegree, cblDegree, txtDegree, "Degree", "select distinct Course_Id, Course_Name from Course where college_code in(" + selectedValues(cblCollege) + ") and Stream in(" + selectedValues(cblStream) + ") and Edu_Level='" + SqlText(ddlEduLevel.SelectedValue) + "' order by Course_Name");
+            if (from <= 5)
+                bindCheckList(chkBranch, cblBranch, txtBranch, "Branch", "select Degree_code, Dept_Name from Degree, Department where Degree.Dept_Code=Department.Dept_Code and Course_Id in(" + selectedValues(cblDegree) + ") and college_code in(" + selectedValues(cblCollege) + ") order by Degree_code");
+            if (from <= 6)
+                bindCheckList(chkSem, cblSem, txtSem, "Sem", "select distinct semester from subjecttype where degree_code in(" + selectedValues(cblBranch) + ") and batch_year='" + SqlText(ddlBatch.SelectedValue) + "' order by semester");
+            if (from <= 7)
+            {
+                string partChosen = ddlPartType.SelectedValue;
+                cblPartType.DataSource = LoadPartType();
+                cblPartType.DataTextField = "Name";
+                cblPartType.DataValueField = "Value";
+                cblPartType.DataBind();
+                foreach (ListItem li in cblPartType.Items)
+                {
+                    li.Selected = true;
+                }
+                partTypeDisplayValue();
+                selectText(ddlPartType, partChosen);
+            }
+            string partType = ddlPartType.Items.Count > 0 ? cblPartType.Items.FindByText(ddlPartType.SelectedItem.Text).Value : "";
+            bindCheckList(chkSubject, cblSubject, txtSubject, "Subject", "select distinct subject_no, subject_code, subject_name from subject, subjecttype where subject.subtype_no=subjecttype.subtype_no and degree_code in(" + selectedValues(cblBranch) + ") and batch_year='" + SqlText(ddlBatch.SelectedValue) + "' and semester in(" + selectedValues(cblSem) + ") and Parttype='" + SqlText(partType) + "' order by subject_code");
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// "Select All" ticks or unticks every entry of its list
+    /// </summary>
+    void checkAll(CheckBox chk, CheckBoxList cbl, TextBox txt, string label)
+    {
+        foreach (ListItem li in cbl.Items)
+        {
+            li.Selected = chk.Checked;
+        }
+        listChanged(chk, cbl, txt, label);
+    }
+
+    /// <summary>
+    /// The list's box shows the one chosen entry, or the label and the count, or --Select--; Select All is ticked when all are
+    /// </summary>
+    void listChanged(CheckBox chk, CheckBoxList cbl, TextBox txt, string label)
+    {
+        int selected = 0;
+        foreach (ListItem li in cbl.Items)
+        {
+            if (li.Selected == true)
+            {
+                selected++;
+            }
+        }
+        chk.Checked = selected > 0 && selected == cbl.Items.Count;
+        txt.Text = selected == 0 ? "--Select--" : selected == 1 ? cbl.SelectedItem.Text : label + "(" + selected + ")";
+    }
+
+    /// <summary>
+    /// Subject Wise shows the subjects, its Rank By and Format; the others Rank By; the partition shows its group list
+    /// </summary>
+    void reportTypeForm()
+    {
+        bool subjectWise = ddlReportType.SelectedValue == "2";
+        lblSubject.Visible = subjectWise;
+        txtSubject.Visible = subjectWise;
+        pnlSubject.Visible = subjectWise;
+        ddlRankBy.Visible = !subjectWise;
+        ddlRankBySubject.Visible = subjectWise;
+        lblSubReportType.Visible = subjectWise;
+        ddlSubReportType.Visible = subjectWise;
+        divGroupBy.Visible = chkDepartmentWise.Checked;
+        divAll.Visible = !subjectWise;
+        divSubjectWise.Visible = subjectWise;
+    }
+
+    protected void chkCollege_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkCollege, cblCollege, txtCollege, "College");
+        bindFilters(1);
+    }
+
+    protected void cblCollege_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkCollege, cblCollege, txtCollege, "College");
+        bindFilters(1);
+    }
+
+    protected void chkStream_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkStream, cblStream, txtStream, "Stream");
+        bindFilters(2);
+    }
+
+    protected void cblStream_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkStream, cblStream, txtStream, "Stream");
+        bindFilters(2);
+    }
+
+    protected void ddlEduLevel_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindFilters(3);
+    }
+
+    protected void ddlBatch_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindFilters(4);
+    }
+
+    protected void chkBatch_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkBatch, cblBatch, txtBatch, "Batch");
+        bindFilters(4);
+    }
+
+    protected void cblBatch_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkBatch, cblBatch, txtBatch, "Batch");
+        bindFilters(4);
+    }
+
+    protected void chkDegree_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkDegree, cblDegree, txtDegree, "Degree");
+        bindFilters(5);
+    }
+
+    protected void cblDegree_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkDegree, cblDegree, txtDegree, "Degree");
+        bindFilters(5);
+    }
+
+    protected void chkBranch_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkBranch, cblBranch, txtBranch, "Branch");
+        bindFilters(6);
+    }
+
+    protected void cblBranch_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkBranch, cblBranch, txtBranch, "Branch");
+        bindFilters(6);
+    }
+
+    protected void chkSem_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkSem, cblSem, txtSem, "Sem");
+        bindFilters(7);
+    }
+
+    protected void cblSem_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkSem, cblSem, txtSem, "Sem");
+        bindFilters(7);
+    }
+
+    protected void ddlSem_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindFilters(8);
+    }
+
+    protected void ddlPartType_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindFilters(7);
+    }
+
+    protected void chkSubject_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkSubject, cblSubject, txtSubject, "Subject");
+    }
+
+    protected void cblSubject_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkSubject, cblSubject, txtSubject, "Subject");
+    }
+
+    protected void ddlReportType_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        reportTypeForm();
+    }
+
+    protected void chkDepartmentWise_CheckedChanged(object sender, EventArgs e)
+    {
+        reportTypeForm();
+    }
+
+    protected void chkGroupBy_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkGroupBy, cblGroupBy, txtGroupBy, "Group By");
+    }
+
+    protected void cblGroupBy_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkGroupBy, cblGroupBy, txtGroupBy, "Group By");
+    }
+
+    protected void chkSubGroupBy_CheckedChanged(object sender, EventArgs e)
+    {
+        checkAll(chkSubGroupBy, cblSubGroupBy, txtSubGroupBy, "Group By");
+    }
+
+    protected void cblSubGroupBy_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        listChanged(chkSubGroupBy, cblSubGroupBy, txtSubGroupBy, "Group By");
+    }
+
+    protected void btnGo_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            visibleFalselb();
+            subjstrw = ddlReportType.SelectedValue == "2";
+            partwise = ddlReportType.SelectedValue == "3";
+            subjectFormat = ddlSubReportType.SelectedIndex;
+            if (subjstrw == true && cblSubject.SelectedIndex < 0)
+            {
+                alertMessage("Please Select Subject");
+                return;
+            }
+            first();
+            ddlSubReportType.SelectedIndex = Math.Min(subjectFormat, ddlSubReportType.Items.Count - 1);
+        }
+        catch
+        {
+        }
+    }
+
+    protected void btnPopAlertClose_Click(object sender, EventArgs e)
+    {
+        divPopAlert.Visible = false;
+    }
+
+    /// <summary>
+    /// The chosen students' subject marks; for the part-wise report, one row a student and part with its total and average
+    /// </summary>
+    DataSet getDs(string columnfield, bool partwise)
+    {
+        string from = " from Registration, ExamTotal, subject, subjecttype, Degree, Course, Department, collinfo where ExamTotal.roll_no=Registration.Roll_No and subject.subject_no=ExamTotal.subject_no and subjecttype.subtype_no=subject.subtype_no and Degree.Degree_code=Registration.degree_code and Course.Course_Id=Degree.Course_Id and Department.Dept_Code=Degree.Dept_Code and collinfo.college_code=Registration.college_code and Registration.college_code in(" + selectedValues(cblCollege) + ") and Registration.degree_code in(" + selectedValues(cblBranch) + ") and Registration.Batch_Year='" + SqlText(ddlBatch.SelectedValue) + "' and subjecttype.semester in(" + selectedValues(cblSem) + ")" + columnfield;
+        if (partwise == true)
+        {
+            return d2.select_method_wo_parameter("select Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No as rollno, Registration.college_code as collegecode, sum(ExamTotal.total) as Total, Registration.penallymark, round(avg(ExamTotal.total), 2) as average" + from + " group by Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No, Registration.college_code, Registration.penallymark", "Text");
+        }
+        return d2.select_method_wo_parameter("select collinfo.collname, Course.Stream, Course.Edu_Level, Registration.Batch_Year, Course.Course_Name, Department.Dept_Name, Degree.Degree_name, Registration.degree_code, subjecttype.semester, Registration.Reg_No, Registration.Roll_No, Registration.Roll_Admit, Registration.Stud_Name, subject.subject_no, subject.subject_name, subject.subject_code, subject.credit_points, ExamTotal.total" + from + " order by Registration.Roll_No, subject.subject_code", "Text");
+    }
+
+    DataTable reportTable()
+    {
+        grade = d2.select_method_wo_parameter("select Degree_code, Mark_Grade, Frange, Credit_Points from Grade_master where batch_year='" + SqlText(ddlBatch.SelectedValue) + "' and Mark_Grade is not null", "Text").Tables[0];
+        DataTable report = new DataTable();
+        foreach (ListItem column in cblColumnOrder.Items)
+        {
+            report.Columns.Add(column.Text);
+        }
+        report.Columns.Add("Subject Name");
+        report.Columns.Add("Subject Code");
+        report.Columns.Add("Heading");
+        report.Columns.Add("GroupBy");
+        report.Columns.Add("RankValue", typeof(double));
+        return report;
+    }
+
+    DataRow reportRow(DataTable report, DataRow student)
+    {
+        DataRow row = report.NewRow();
+        for (int index = 0; index < studentColumns.Length; index += 2)
+        {
+            row[studentColumns[index]] = student[studentColumns[index + 1]];
+        }
+        return row;
+    }
+
+    /// <summary>
+    /// Total Secured Marks, Average, CWAM, CGPA and Grade of a student's subject marks; grade points and grades from Grade_master's ranges
+    /// </summary>
+    void marksSummary(DataRow row, DataRow[] marks)
+    {
+        double total = 0, credits = 0, creditMarks = 0, creditPoints = 0;
+        foreach (DataRow mark in marks)
+        {
+            double value = Convert.ToDouble(mark["total"]);
+            double credit = Convert.ToDouble(mark["credit_points"]);
+            DataRow[] range = gradeRange(mark["degree_code"].ToString(), value);
+            total += value;
+            credits += credit;
+            creditMarks += credit * value;
+            creditPoints += credit * (range.Length > 0 ? Convert.ToDouble(range[0]["Credit_Points"]) : 0);
+        }
+        double average = Math.Round(total / marks.Length, 2);
+        DataRow[] gradeOfAverage = gradeRange(marks[0]["degree_code"].ToString(), average);
+        row["Total Secured Marks"] = total;
+        row["Average"] = average;
+        row["CWAM"] = credits > 0 ? Math.Round(creditMarks / credits, 2) : 0;
+        row["CGPA"] = credits > 0 ? Math.Round(creditPoints / credits, 2) : 0;
+        row["Grade"] = gradeOfAverage.Length > 0 ? gradeOfAverage[0]["Mark_Grade"].ToString() : "";
+    }
+
+    DataRow[] gradeRange(string degreeCode, double mark)
+    {
+        return grade.Select("Degree_code='" + SqlText(degreeCode) + "' and Frange<=" + mark.ToString(System.Globalization.CultureInfo.InvariantCulture), "Frange desc");
+    }
+
+    /// <summary>
+    /// Adds the row to the report in its group: the Rank Group By partition, the given group and heading
+    /// </summary>
+    void rankRow(DataTable report, DataRow row, string group, string heading)
+    {
+        string partition = string.Empty;
+        CheckBoxList groupBy = subjstrw == true ? cblSubGroupBy : cblGroupBy;
+        foreach (ListItem li in groupBy.Items)
+        {
+            if (chkDepartmentWise.Checked == true && li.Selected == true)
+            {
+                partition += (partition == "" ? "" : " - ") + row[partitionColumns[Convert.ToInt32(li.Value)]];
+            }
+        }
+        string rankBy = ddlRankBy.SelectedItem.Text == "Over All Total" ? "Total Secured Marks" : ddlRankBy.SelectedItem.Text;
+        if (subjstrw == true)
+        {
+            rankBy = subjectFormat == 1 && ddlSubReportType.Items.Count > 1 && ddlSubReportType.Items[1].Text == "Average" ? "Average" : "Total Secured Marks";
+        }
+        row["Heading"] = partition + (partition != "" && heading != "" ? " - " : "") + heading;
+        row["GroupBy"] = partition + "|" + group;
+        row["RankValue"] = Convert.ToDouble(row[rankBy]);
+        report.Rows.Add(row);
+    }
+
+    /// <summary>
+    /// Writes the rank list: highest RankValue first in each group, equal values share a rank, ranks restart in each group
+    /// under its heading, and only ranks 1..Top Rank stay
+    /// </summary>
+    void rankAndWrite(DataTable report)
+    {
+        FarPoint.Web.Spread.SheetView sheet = FpStudentsRankList.Sheets[0];
+        int top = 0;
+        int.TryParse(txtTop.Text.Trim(), out top);
+        DataView view = new DataView(report);
+        view.Sort = "GroupBy, RankValue desc";
+        string group = null;
+        int rank = 0, position = 0, serial = 0;
+        double last = 0;
+        foreach (DataRowView row in view)
+        {
+            if (row["GroupBy"].ToString() != group)
+            {
+                group = row["GroupBy"].ToString();
+                position = 0;
+                if (row["Heading"].ToString() != "")
+                {
+                    sheet.RowCount++;
+                    sheet.Cells[sheet.RowCount - 1, 0].Text = row["Heading"].ToString();
+                    sheet.AddSpanCell(sheet.RowCount - 1, 0, 1, sheet.ColumnCount);
+                }
+            }
+            position++;
+            if (position == 1 || Convert.ToDouble(row["RankValue"]) != last)
+            {
+                rank = position;
+            }
+            last = Convert.ToDouble(row["RankValue"]);
+            if (top > 0 && rank > top)
+            {
+                continue;
+            }
+            serial++;
+            sheet.RowCount++;
+            for (int column = 0; column < sheet.ColumnCount; column++)
+            {
+                string header = sheet.ColumnHeader.Cells[0, column].Text;
+                sheet.Cells[sheet.RowCount - 1, column].Text = header == "SNo" ? serial.ToString() : header == "Rank" ? rank.ToString() : report.Columns.Contains(header) ? row[header].ToString() : "";
+            }
+        }
+        if (serial == 0)
+        {
+            alertMessage("No Records Found");
+            return;
+        }
+        divMainContents.Visible = true;
+    }
+
+    /// <summary>
+    /// Semester Wise: each student's marks of each ticked semester, each semester ranked on its own
+    /// </summary>
+    void generateSheetReportSem(DataSet dsstudent, string columnfield, bool print)
+    {
+        DataTable report = reportTable();
+        DataTable marks = dsstudent.Tables[0];
+        foreach (DataRow student in new DataView(marks).ToTable(true, "roll_no", "semester").Rows)
+        {
+            DataRow[] subjects = marks.Select("roll_no='" + SqlText(student["roll_no"].ToString()) + "' and semester=" + student["semester"]);
+            DataRow row = reportRow(report, subjects[0]);
+            marksSummary(row, subjects);
+            rankRow(report, row, student["semester"].ToString().PadLeft(2), "");
+        }
+        rankAndWrite(report);
+    }
+
+    /// <summary>
+    /// Subject Wise: each ticked subject ranked on its own (individual total), or one row a student over the ticked subjects (cumulative)
+    /// </summary>
+    void generateSheetReportSubjWise(DataSet dsstudent, string columnfield)
+    {
+        DataTable report = reportTable();
+        DataTable marks = dsstudent.Tables[0];
+        if (subjectFormat == 0)
+        {
+            foreach (DataRow mark in marks.Rows)
+            {
+                DataRow row = reportRow(report, mark);
+                marksSummary(row, new DataRow[] { mark });
+                rankRow(report, row, mark["subject_code"].ToString(), mark["subject_code"] + " - " + mark["subject_name"]);
+            }
+        }
+        else
+        {
+            foreach (DataRow student in new DataView(marks).ToTable(true, "roll_no").Rows)
+            {
+                DataRow[] subjects = marks.Select("roll_no='" + SqlText(student["roll_no"].ToString()) + "'");
+                DataRow row = reportRow(report, subjects[0]);
+                marksSummary(row, subjects);
+                rankRow(report, row, "", "");
+            }
+        }
+        rankAndWrite(report);
+    }
+
+    /// <summary>
+    /// Consolidate Report: each student's part total less penallymark, with the average, one rank list a section
+    /// </summary>
+    void generateSheetReportpart(DataTable partdt, string columnfield, bool print)
+    {
+        DataTable report = reportTable();
+        DataTable marks = getDs(columnfield, false).Tables[0];
+        foreach (DataRow part in partdt.Rows)
+        {
+            DataRow[] subjects = marks.Select("roll_no='" + SqlText(part["rollno"].ToString()) + "'");
+            DataRow row = reportRow(report, subjects[0]);
+            marksSummary(row, subjects);
+            row["Semester"] = "";
+            row["Total Secured Marks"] = Convert.ToDouble(part["Total"]) - Convert.ToDouble(part["penallymark"]);
+            row["Average"] = part["average"];
+            rankRow(report, row, part["sections"].ToString(), part["sections"].ToString());
+        }
+        rankAndWrite(report);
+    }
+
+    protected void chkColumnOrderAll_CheckedChanged(object sender, EventArgs e)
+    {
+        foreach (ListItem column in cblColumnOrder.Items)
+        {
+            if (column.Enabled == true)
+            {
+                column.Selected = chkColumnOrderAll.Checked;
+            }
+        }
+        cblColumnOrder_SelectedIndexChanged(sender, e);
+    }
+
+    /// <summary>
+    /// The order text lists the ticked columns in the order they were ticked
+    /// </summary>
+    protected void cblColumnOrder_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        List<string> order = new List<string>(Convert.ToString(ViewState["columnOrder"]).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+        bool all = true;
+        foreach (ListItem column in cblColumnOrder.Items)
+        {
+            if (column.Selected == true && !order.Contains(column.Text))
+            {
+                order.Add(column.Text);
+            }
+            else if (column.Selected == false)
+            {
+                order.Remove(column.Text);
+                all = false;
+            }
+        }
+        ViewState["columnOrder"] = string.Join(",", order.ToArray());
+        txtOrder.Text = string.Join(", ", order.ToArray());
+        txtOrder.Visible = order.Count > 0;
+        lbtnRemoveAll.Visible = order.Count > 0;
+        chkColumnOrderAll.Checked = all;
+    }
+
+    protected void lbtnRemoveAll_Click(object sender, EventArgs e)
+    {
+        chkColumnOrderAll.Checked = false;
+        chkColumnOrderAll_CheckedChanged(sender, e);
+    }
+
+    protected void btnExcel1_Click(object sender, EventArgs e)
+    {
+        string reportName = txtexcelname1.Text.Trim();
+        if (reportName == "")
+        {
+            lbl_norec1.Text = "Please Enter Your Report Name";
+            lbl_norec1.Visible = true;
+            return;
+        }
+        Response.Clear();
+        Response.ContentType = "application/vnd.ms-excel";
+        Response.AddHeader("Content-Disposition", "attachment; filename=\"" + reportName + ".xls\"");
+        FpStudentsRankList.SaveExcel(Response.OutputStream);
+        Response.End();
+    }
+
+    protected void btnprintmaster1_Click(object sender, EventArgs e)
+    {
+        Printcontrol1.ShowPrint(FpStudentsRankList, useRedirectUrlPath);
     }
 }
