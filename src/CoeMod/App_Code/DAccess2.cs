@@ -45,7 +45,11 @@ public class DAccess2
 
     public DataTable selectDataTable(string query)
     {
-        return select_method_wo_parameter(query, "Text").Tables[0];
+        DataSet result = select_method_wo_parameter(query, "Text");
+        DataTable table = result.Tables[0];
+        result.Tables.Remove(table);
+        table.TableName = string.Empty;
+        return table;
     }
 
     /// <summary>
