@@ -39,5 +39,5 @@ CONF
 setsid nohup fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:9000 > /tmp/coemod-fastcgi.log 2>&1 < /dev/null &
 nginx -c /tmp/coemod-nginx.conf
 url=http://127.0.0.1:8080/CoeMod/OverallSubjectWisePartWiseRankList.aspx
-for i in $(seq 1 60); do curl -s -o /dev/null "$url" && break; sleep 1; done
+for i in $(seq 1 120); do curl -sf -o /dev/null "$url" && break; sleep 1; done
 echo "$url"

@@ -184,8 +184,9 @@ namespace FarPoint.Web.Spread
             string ss = "urn:schemas-microsoft-com:office:spreadsheet";
             xml.WriteProcessingInstruction("mso-application", "progid=\"Excel.Sheet\"");
             xml.WriteStartElement("Workbook", ss);
+            xml.WriteAttributeString("xmlns", "ss", null, ss);
             xml.WriteStartElement("Worksheet", ss);
-            xml.WriteAttributeString("Name", ss, string.IsNullOrEmpty(sheet.SheetName) ? "Sheet1" : sheet.SheetName);
+            xml.WriteAttributeString("ss", "Name", ss, string.IsNullOrEmpty(sheet.SheetName) ? "Sheet1" : sheet.SheetName);
             xml.WriteStartElement("Table", ss);
             List<string[]> rows = sheet.Rows(true);
             rows.AddRange(sheet.Rows(false));
@@ -196,7 +197,7 @@ namespace FarPoint.Web.Spread
                 {
                     xml.WriteStartElement("Cell", ss);
                     xml.WriteStartElement("Data", ss);
-                    xml.WriteAttributeString("Type", ss, "String");
+                    xml.WriteAttributeString("ss", "Type", ss, "String");
                     xml.WriteString(text);
                     xml.WriteEndElement();
                     xml.WriteEndElement();

@@ -208,12 +208,12 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             {
                 if (stream.Trim() != "")
                 {
-                    columnfield += " and Subject_Type in(select subject_type from subjecttype where subjecttype.subject_type in(" + subjectss + ") and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectss + ")";
+                    columnfield += " and Subject_Type in(select subject_type from subjecttype where subjecttype.subtype_no in(select subtype_no from subject where subject_no in(" + subjectss + ")) and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectss + ")";
                     columnfield += " and Stream in(" + stream + ")";
                 }
                 else
                 {
-                    columnfield += " and Subject_Type in(select subjecttype.subject_type from subjecttype where subjecttype.subject_type in(" + subjectss + ") and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectss + ")";
+                    columnfield += " and Subject_Type in(select subjecttype.subject_type from subjecttype where subjecttype.subtype_no in(select subtype_no from subject where subject_no in(" + subjectss + ")) and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectss + ")";
                 }
             }
         }
@@ -1359,7 +1359,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         int top = 0;
         int.TryParse(txtTop.Text.Trim(), out top);
         DataView view = new DataView(report);
-        view.Sort = "GroupBy, RankValue desc";
+        view.Sort = "GroupBy, RankValue desc, [Roll No]";
         string group = null;
         int rank = 0, position = 0, serial = 0;
         double last = 0;
