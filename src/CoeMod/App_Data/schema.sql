@@ -15,9 +15,10 @@ CREATE TABLE IF NOT EXISTS Grade_master (college_code text, batch_year text, Deg
 CREATE TABLE IF NOT EXISTS Master_Settings (settings text, value text, usercode text);
 CREATE TABLE IF NOT EXISTS New_InsControl (linkvalue text, linkName text, islinkstudent text);
 
+DROP FUNCTION IF EXISTS Proc_Common_Marksfetch;
 -- The batch's marks (the criteria, test date, pass percentage and grade settings are passed as the page passes them).
 CREATE OR REPLACE FUNCTION Proc_Common_Marksfetch(college_code text, testdate text, batch_year text, criteria_no text,
-    percent text, cert text, grade_cumulative text, credit_points text, semester text DEFAULT NULL)
+    percent text, cert text, grade_cumulative text, "Credit_Points" text, semester text DEFAULT NULL)
 RETURNS TABLE (roll_no text, subject_no text, semester int, total numeric) AS $$
     SELECT r.Roll_No, e.subject_no, t.semester, e.total
     FROM Registration r JOIN ExamTotal e ON e.roll_no = r.Roll_No JOIN subject s ON s.subject_no = e.subject_no
