@@ -23,7 +23,8 @@ public class PageSession
             {
                 var psql = Process.Start(new ProcessStartInfo("psql", "-h 127.0.0.1 -U coemod -d coemod -q -v ON_ERROR_STOP=1 -f data.sql") { Environment = { ["PGPASSWORD"] = "coemod" } });
                 psql.WaitForExit();
-                loaded = psql.ExitCode == 0;
+                if (psql.ExitCode != 0) throw new System.Exception("psql could not load data.sql");
+                loaded = true;
             }
         }
         Html = client.GetStringAsync(Url).Result;

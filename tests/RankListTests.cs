@@ -9,7 +9,7 @@ public class RankListTests
     static Dictionary<string, string> Fields(params string[] pairs) =>
         Enumerable.Range(0, pairs.Length / 2).ToDictionary(i => pairs[2 * i], i => pairs[2 * i + 1]);
 
-    static readonly Dictionary<string, string> ByTotal = Fields("ddlRankBy", "3");
+    static readonly Dictionary<string, string> ByTotal = Fields("ddlRankBy", "3", "cblColumnOrder$13", "13");
 
     [Fact]
     public void OpenPage_FillsTheFilterListsFromTheData()
@@ -22,6 +22,7 @@ public class RankListTests
         Assert.Equal(new[] { "2024" }, page.Options("ddlBatch"));
         Assert.Equal(new[] { "Part I", "Part II" }, page.Options("ddlPartType"));
         Assert.Equal("Branch(4)", page.Value("txtBranch"));
+        Assert.Contains("Total Secured Marks", page.Items("cblColumnOrder"));
     }
 
     [Fact]
@@ -100,7 +101,7 @@ public class RankListTests
     {
         var page = new PageSession().Post("ddlReportType", Fields("ddlReportType", "2"));
         Assert.Equal(new[] { "*Organic", "*Ancient History", "*Mechanics", "*Optics", "*Waves" }, page.Items("cblSubject"));
-        page.Post(button: "btnGo", unset: new[] { "cblSubject$0", "cblSubject$1", "cblSubject$4" });
+        page.Post(button: "btnGo", set: Fields("cblColumnOrder$13", "13"), unset: new[] { "cblSubject$0", "cblSubject$1", "cblSubject$4" });
         Assert.Equal(new[] { "Roll No|Total Secured Marks|Rank", "PH101 - Mechanics", "R1|80|1", "R2|70|2", "R3|60|3", "PH102 - Optics", "R2|80|1", "R1|70|2", "R3|60|3" },
             page.Columns("Roll No", "Total Secured Marks", "Rank"));
         page.Go(Fields("ddlSubReportType", "Average"));
@@ -127,7 +128,7 @@ public class RankListTests
         var page = new PageSession().Post("cblColumnOrder$2", unset: new[] { "cblColumnOrder$2" }).Go(ByTotal);
         Assert.Equal("SNo|College Name|Stream|Edulevel|Course Name|Department Name|Degree Name|Semester|Register No|Roll No|Admission No|Student Name|Total Secured Marks|Average|CWAM|Grade|Rank|Signature Of the HOD",
             page.Grid()[0]);
-        page.Post("lbtnRemoveAll").Go(ByTotal);
+        page.Post("lbtnRemoveAll").Go(Fields("ddlRankBy", "3"));
         Assert.Equal("Rank", page.Grid()[0]);
     }
 

@@ -1,5 +1,6 @@
 -- Test and sample data: two colleges, two degrees (B.Sc, B.Com) with three branches in college 13, batch 2024,
--- two semesters, Part I and Part II subjects, grade ranges and one tie in each semester.
+-- two semesters, Part I and Part II subjects, grade ranges and one tie in each semester; no 'Total Mark Formula' setting,
+-- so Total Secured Marks starts unticked in Column Order.
 TRUNCATE collinfo, Course, Department, Degree, Registration, subjecttype, subject, ExamTotal, Exam_type, Partconfiguration, Grade_master, Master_Settings, New_InsControl;
 INSERT INTO collinfo VALUES ('13', 'Alpha College'), ('14', 'Beta College');
 INSERT INTO Course VALUES ('C1', 'B.Sc', 'UG', 'Day', '13'), ('C2', 'B.Com', 'UG', 'Day', '13'), ('C3', 'B.A', 'UG', 'Day', '14');
@@ -23,4 +24,3 @@ INSERT INTO Exam_type VALUES ('13', '101', 'I'), ('13', '101', 'II'), ('13', '10
 INSERT INTO Grade_master (college_code, batch_year, Degree_code, Semester, Mark_Grade, Frange, Trange, Credit_Points)
     SELECT '13', '2024', d, 1, g, f, t, p FROM (VALUES ('101'), ('102')) AS degrees(d),
     (VALUES ('O', 90, 100, 10), ('A', 75, 89, 8), ('B', 60, 74, 6), ('C', 0, 59, 4)) AS ranges(g, f, t, p);
-INSERT INTO Master_Settings VALUES ('Total Mark Formula', '''M+R''', '');

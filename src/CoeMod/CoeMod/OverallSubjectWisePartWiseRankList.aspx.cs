@@ -635,6 +635,14 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 hashList.Add(hash);
             }
             DataTable source = ClsGlobalFind.Instance().GetItemsInfo(hashList);
+            cblPartType.DataSource = source;
+            cblPartType.DataTextField = "Name";
+            cblPartType.DataValueField = "Value";
+            cblPartType.DataBind();
+            foreach (ListItem li in cblPartType.Items)
+            {
+                li.Selected = true;
+            }
             return source;
         }
         catch { }
@@ -1031,14 +1039,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             if (from <= 7)
             {
                 string partChosen = ddlPartType.SelectedValue;
-                cblPartType.DataSource = LoadPartType();
-                cblPartType.DataTextField = "Name";
-                cblPartType.DataValueField = "Value";
-                cblPartType.DataBind();
-                foreach (ListItem li in cblPartType.Items)
-                {
-                    li.Selected = true;
-                }
+                LoadPartType();
                 partTypeDisplayValue();
                 selectText(ddlPartType, partChosen);
             }
