@@ -927,6 +927,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     string batch = string.Empty;
     string year = string.Empty;
     int subjectFormat = 0;
+    bool subjectAverage = false;
     string[] partitionColumns = new string[] { "College Name", "Stream", "Edulevel", "Batch Year", "Department Name", "Course Name", "Subject Name", "Subject Code" };
     string[] studentColumns = new string[] { "College Name", "collname", "Batch Year", "Batch_Year", "Stream", "Stream", "Edulevel", "Edu_Level", "Course Name", "Course_Name", "Department Name", "Dept_Name", "Degree Name", "Degree_name", "Semester", "semester", "Register No", "Reg_No", "Roll No", "Roll_No", "Admission No", "Roll_Admit", "Student Name", "Stud_Name", "Subject Name", "subject_name", "Subject Code", "subject_code" };
 
@@ -1238,6 +1239,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             subjstrw = ddlReportType.SelectedValue == "2";
             partwise = ddlReportType.SelectedValue == "3";
             subjectFormat = ddlSubReportType.SelectedIndex;
+            subjectAverage = subjectFormat >= 0 && ddlSubReportType.SelectedItem.Text == "Average";
             if (subjstrw == true && cblSubject.SelectedIndex < 0)
             {
                 alertMessage("Please Select Subject");
@@ -1342,7 +1344,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         string rankBy = ddlRankBy.SelectedItem.Text == "Over All Total" ? "Total Secured Marks" : ddlRankBy.SelectedItem.Text;
         if (subjstrw == true)
         {
-            rankBy = subjectFormat == 1 && ddlSubReportType.Items.Count > 1 && ddlSubReportType.Items[1].Text == "Average" ? "Average" : "Total Secured Marks";
+            rankBy = subjectAverage == true ? "Average" : "Total Secured Marks";
         }
         row["Heading"] = partition + (partition != "" && heading != "" ? " - " : "") + heading;
         row["GroupBy"] = partition + "|" + group;
