@@ -34,6 +34,9 @@ public class RankListTests
         page.Post("cblDegree$1", unset: new[] { "cblDegree$1" });
         Assert.Equal(new[] { "*Commerce" }, page.Items("cblBranch"));
         Assert.Equal("B.Com", page.Value("txtDegree"));
+        var beta = new PageSession().Post("cblCollege$0", unset: new[] { "cblCollege$0" });
+        Assert.Equal(new[] { "*History" }, beta.Items("cblBranch"));
+        Assert.Equal(new[] { "Part I", "Part II" }, beta.Options("ddlPartType"));
     }
 
     [Fact]

@@ -17,8 +17,8 @@ using System.Data.OleDb;
 using System.Web.Services;
 public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
 {
-    static int semStrentgh = 0;
-    static int semStrentghsub = 0;
+    int semStrentgh { get { return Convert.ToInt32(ViewState["semStrentgh"]); } set { ViewState["semStrentgh"] = value; } }
+    int semStrentghsub { get { return Convert.ToInt32(ViewState["semStrentghsub"]); } set { ViewState["semStrentghsub"] = value; } }
     static int semStrentghsubK = 0;
     static bool semSubWiseforRank = false;
     static concen objSave = new concen();
@@ -315,10 +315,10 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             {
                 bindFilters(0);
                 reportTypeForm();
-                first();
-                visibleFalselb();
                 semStrentgh = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, batch, year);
                 semStrentghsub = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, "", "");
+                first();
+                visibleFalselb();
                 has.Clear();
                 has.Add("college_code", cblCollege.SelectedItem.Value);
                 has.Add("@testdate", year);
@@ -691,7 +691,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                         configCount = configValues.Tables[0].Rows.Count;
                         if (configCount > 0)
                         {
-                            for (int index = 0; index < partCount; index++)
+                            for (int index = 0; index < cblCount; index++)
                             {
                                 for (int rowIndex = 0; rowIndex < configCount; rowIndex++)
                                 {
@@ -1248,8 +1248,9 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             first();
             ddlSubReportType.SelectedIndex = Math.Min(subjectFormat, ddlSubReportType.Items.Count - 1);
         }
-        catch
+        catch (Exception ex)
         {
+            alertMessage(ex.Message);
         }
     }
 
@@ -1266,7 +1267,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         string from = " from Registration, ExamTotal, subject, subjecttype, Degree, Course, Department, collinfo where ExamTotal.roll_no=Registration.Roll_No and subject.subject_no=ExamTotal.subject_no and subjecttype.subtype_no=subject.subtype_no and Degree.Degree_code=Registration.degree_code and Course.Course_Id=Degree.Course_Id and Department.Dept_Code=Degree.Dept_Code and collinfo.college_code=Registration.college_code and Registration.college_code in(" + selectedValues(cblCollege) + ") and Registration.degree_code in(" + selectedValues(cblBranch) + ") and Registration.Batch_Year='" + SqlText(ddlBatch.SelectedValue) + "' and subjecttype.semester in(" + selectedValues(cblSem) + ")" + columnfield;
         if (partwise == true)
         {
-            return d2.select_method_wo_parameter("select Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No as rollno, Registration.college_code as collegecode, sum(ExamTotal.total) as Total, Registration.penallymark, round(avg(ExamTotal.total), 2) as average" + from + " group by Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No, Registration.college_code, Registration.penallymark", "Text");
+            return d2.select_method_wo_parameter("select Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No as rollno, Registration.college_code as collegecode, sum(ExamTotal.total) as Total, isnull(Registration.penallymark, 0) as penallymark, round(avg(ExamTotal.total), 2) as average" + from + " group by Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No, Registration.college_code, Registration.penallymark", "Text");
         }
         return d2.select_method_wo_parameter("select collinfo.collname, Course.Stream, Course.Edu_Level, Registration.Batch_Year, Course.Course_Name, Department.Dept_Name, Degree.Degree_name, Registration.degree_code, subjecttype.semester, Registration.Reg_No, Registration.Roll_No, Registration.Roll_Admit, Registration.Stud_Name, subject.subject_no, subject.subject_name, subject.subject_code, subject.credit_points, ExamTotal.total" + from + " order by Registration.Roll_No, subject.subject_code", "Text");
     }
