@@ -17,7 +17,9 @@ as_postgres() { runuser -u postgres -- psql -qtA -c "$1"; }
 PGPASSWORD=coemod psql -h 127.0.0.1 -U coemod -d coemod -q -v ON_ERROR_STOP=1 -f stubs/sqlserver.sql -f "$root/App_Data/schema.sql" 2>&1 | grep -v NOTICE || true
 
 pkill -f fastcgi-mono-server4 2>/dev/null || true
+while pgrep -f fastcgi-mono-server4 > /dev/null; do sleep 0.2; done
 [ -f /tmp/coemod-nginx.pid ] && kill "$(cat /tmp/coemod-nginx.pid)" 2>/dev/null || true
+while [ -f /tmp/coemod-nginx.pid ] && kill -0 "$(cat /tmp/coemod-nginx.pid)" 2>/dev/null; do sleep 0.2; done
 cat > /tmp/coemod-nginx.conf <<CONF
 pid /tmp/coemod-nginx.pid;
 error_log /tmp/coemod-nginx.log;
