@@ -17,72 +17,72 @@ using System.Data.OleDb;
 using System.Web.Services;
 public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
 {
-    int semStrentgh { get { return Convert.ToInt32(ViewState["semStrentgh"]); } set { ViewState["semStrentgh"] = value; } }
-    int semStrentghsub { get { return Convert.ToInt32(ViewState["semStrentghsub"]); } set { ViewState["semStrentghsub"] = value; } }
-    static int semStrentghsubK = 0;
+    int semStrength { get { return Convert.ToInt32(ViewState["semStrength"]); } set { ViewState["semStrength"] = value; } }
+    int semStrengthsub { get { return Convert.ToInt32(ViewState["semStrengthsub"]); } set { ViewState["semStrengthsub"] = value; } }
+    static int semStrengthsubK = 0;
     static bool semSubWiseforRank = false;
     static concen objSave = new concen();
     static bool semSubstrandSubnameWise = false;
-    Hashtable has = new Hashtable();
-    string[] spar = new string[] { "CGPA", "CWAM", "Average", "Over All" };
-    string[] sssdf = new string[] { "Total", "Average" };
-    string[] sssd = new string[] { "Individual Subject Total", "Cumulative Subject Total" };
+    Hashtable marksFetchParameters = new Hashtable();
+    string[] rankByCriteria = new string[] { "CGPA", "CWAM", "Average", "Over All" };
+    string[] totalFormats = new string[] { "Total", "Average" };
+    string[] subjectTotalFormats = new string[] { "Individual Subject Total", "Cumulative Subject Total" };
     bool partwise = false;
-    bool subjstrw = false;
+    bool subjectwise = false;
     bool semstrandrunwise = false;
 
-    void first()
+    void generateReport()
     {
-        useRedirectUrlReport();
-        string columnfield;
-        if (subjstrw)
+        bindReportHeading();
+        string selectWhere;
+        if (subjectwise)
         {
             if (ddlPartType.Items.Count == 0)
                 return;
-            string[] tot = sssd;
-            columnfield = string.Empty;
+            string[] formats = subjectTotalFormats;
+            selectWhere = string.Empty;
             if (ddlPartType.SelectedItem.Text.Trim().ToLower() == "part i")
             {
-                tot = sssdf;
-                columnfield = " and Parttype='I'";
+                formats = totalFormats;
+                selectWhere = " and Parttype='I'";
             }
             else if (ddlPartType.SelectedItem.Text.Trim().ToLower() == "part ii")
             {
-                tot = sssdf;
-                columnfield = " and Parttype='II'";
+                formats = totalFormats;
+                selectWhere = " and Parttype='II'";
             }
             else if (ddlPartType.SelectedItem.Text.Trim().ToLower() == "part iii")
             {
-                tot = sssdf;
-                columnfield = " and Parttype='III'";
+                formats = totalFormats;
+                selectWhere = " and Parttype='III'";
             }
             else if (ddlPartType.SelectedItem.Text.Trim().ToLower() == "part iv")
             {
-                tot = sssdf;
-                columnfield = " and Parttype='IV'";
+                formats = totalFormats;
+                selectWhere = " and Parttype='IV'";
             }
             else if (ddlPartType.SelectedItem.Text.Trim().ToLower() == "part v")
             {
-                tot = sssdf;
-                columnfield = " and Parttype='V'";
+                formats = totalFormats;
+                selectWhere = " and Parttype='V'";
             }
             else if (ddlPartType.SelectedItem.Text.Trim().ToLower() == "no group")
             {
-                tot = sssdf;
-                columnfield = " and Parttype='No Group'";
+                formats = totalFormats;
+                selectWhere = " and Parttype='No Group'";
             }
             else if (ddlPartType.Items.Count > 0)
             {
                 string partTypeName = ddlPartType.SelectedItem.Text.Trim();
-                useRedirectUrlPath = useRedirectUrlPath.Replace("PartType", partTypeName);
-                tot = sssdf;
-                columnfield = " and Parttype='" + SqlText(partTypeName) + "'";
+                reportHeading = reportHeading.Replace("PartType", partTypeName);
+                formats = totalFormats;
+                selectWhere = " and Parttype='" + SqlText(partTypeName) + "'";
             }
             ddlRankBySubject.Items.Clear();
             ddlSubReportType.Items.Clear();
-            ddlSubReportType.Items.Add(tot[0] + "");
-            ddlSubReportType.Items.Add(tot[1] + "");
-            if (semStrentghsub == 1)
+            ddlSubReportType.Items.Add(formats[0] + "");
+            ddlSubReportType.Items.Add(formats[1] + "");
+            if (semStrengthsub == 1)
                 ddlSubReportType.Items.RemoveAt(1);
             if (CheckBoxDuplicates(ddlSubReportType) == "1")
             {
@@ -102,19 +102,19 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             partTypeDisplayValue();
             selectText(ddlPartType, partChosen);
 
-            columnfield = string.Empty;
+            selectWhere = string.Empty;
 
             if (ddlReportType.Items.Count > 0)
             {
                 string subReportTypeName = ddlReportType.SelectedItem.Text.Trim();
-                useRedirectUrlPath = useRedirectUrlPath.Replace("ReportType", subReportTypeName);                
+                reportHeading = reportHeading.Replace("ReportType", subReportTypeName);                
             }
 
             if (ddlPartType.Items.Count > 0)
             {
                 string partTypeName = ddlPartType.SelectedItem.Text.Trim();
-                columnfield += " and Parttype='" + SqlText(cblPartType.Items.FindByText(partTypeName).Value) + "'";
-                useRedirectUrlPath = useRedirectUrlPath.Replace("PartType", partTypeName);
+                selectWhere += " and Parttype='" + SqlText(cblPartType.Items.FindByText(partTypeName).Value) + "'";
+                reportHeading = reportHeading.Replace("PartType", partTypeName);
                 if (partTypeName.Trim().ToLower() != "part i")
                 {
                     for (int row = 0; row < cblColumnOrder.Items.Count; row++)
@@ -132,7 +132,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                             cblColumnOrder.Items[row].Enabled = false;
                         }
                     }
-                    columnfield += " and Registration.Sections like '" + SqlText(partTypeName) + "%'";
+                    selectWhere += " and Registration.Sections like '" + SqlText(partTypeName) + "%'";
                 }
                 else if (partTypeName.Trim().ToLower() == "part i")
                 {
@@ -147,11 +147,11 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             }
             ddlRankBySubject.Items.Clear();
             ddlSubReportType.Items.Clear();
-            for (int tt = 0; tt < sssdf.Length; tt++)
+            for (int index = 0; index < totalFormats.Length; index++)
             {
-                ddlSubReportType.Items.Add(sssdf[tt] + "");
+                ddlSubReportType.Items.Add(totalFormats[index] + "");
             }
-            if (semStrentgh == 1 && semStrentghsub != 1)
+            if (semStrength == 1 && semStrengthsub != 1)
             {
                 ddlSubReportType.Items.RemoveAt(1);
             }
@@ -168,7 +168,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 ddlRankBy.SelectedIndex = 1;
             }
         }
-        if (subjstrw)
+        if (subjectwise)
         {
 
         }
@@ -176,8 +176,8 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         {
             return;
         }
-        string[] dociln1 = textName();
-        txtexcelname1.Text = dociln1[0] + " - " + dociln1[1] + " - " + dociln1[2] + " - " + ddlBatch.SelectedItem.Text + " - " + cblDegree.SelectedItem.Text + " - " + cblBranch.SelectedItem.Text + " - " + ddlReportType.SelectedItem.Text;
+        string[] excelNames = textName();
+        txtexcelname1.Text = excelNames[0] + " - " + excelNames[1] + " - " + excelNames[2] + " - " + ddlBatch.SelectedItem.Text + " - " + cblDegree.SelectedItem.Text + " - " + cblBranch.SelectedItem.Text + " - " + ddlReportType.SelectedItem.Text;
         FpStudentsRankList.Visible = true;
         string querydegree = "select distinct d.Degree_name from Department r, Degree d,Course c where c.Course_Id=d.Course_Id and r.Dept_Code=d.Dept_Code and d.Degree_code='" + SqlText(cblBranch.SelectedItem.Value) + "'";
         DataSet dsdegree = d2.select_method_wo_parameter(querydegree, "Text");
@@ -190,30 +190,30 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         bindHeaderall();
         DataSet dsstudent = new DataSet();
         string stream = string.Empty;
-        if (subjstrw == true)
+        if (subjectwise == true)
         {
-            string subjectss = string.Empty;
+            string subjectNos = string.Empty;
             foreach (ListItem li in cblSubject.Items)
             {
                 if (li.Selected == true)
                 {
-                    subjectss += "'" + SqlText(li.Value) + "',";
+                    subjectNos += "'" + SqlText(li.Value) + "',";
                 }
             }
-            if (subjectss != "")
+            if (subjectNos != "")
             {
-                subjectss = subjectss.TrimEnd(',');
+                subjectNos = subjectNos.TrimEnd(',');
             }
-            if (subjectss != "" && ddlPartType.Items.Count > 0)
+            if (subjectNos != "" && ddlPartType.Items.Count > 0)
             {
                 if (stream.Trim() != "")
                 {
-                    columnfield += " and Subject_Type in(select subject_type from subjecttype where subjecttype.subtype_no in(select subtype_no from subject where subject_no in(" + subjectss + ")) and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectss + ")";
-                    columnfield += " and Stream in(" + stream + ")";
+                    selectWhere += " and Subject_Type in(select subject_type from subjecttype where subjecttype.subtype_no in(select subtype_no from subject where subject_no in(" + subjectNos + ")) and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectNos + ")";
+                    selectWhere += " and Stream in(" + stream + ")";
                 }
                 else
                 {
-                    columnfield += " and Subject_Type in(select subjecttype.subject_type from subjecttype where subjecttype.subtype_no in(select subtype_no from subject where subject_no in(" + subjectss + ")) and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectss + ")";
+                    selectWhere += " and Subject_Type in(select subjecttype.subject_type from subjecttype where subjecttype.subtype_no in(select subtype_no from subject where subject_no in(" + subjectNos + ")) and batch_year='" + SqlText(ddlBatch.SelectedItem.Value) + "' and edu_level='" + SqlText(ddlEduLevel.SelectedItem.Text) + "') and ExamTotal.subject_no in(" + subjectNos + ")";
                 }
             }
         }
@@ -221,10 +221,10 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         {
             if (stream.Trim() != "")
             {
-                columnfield += " and Stream in(" + stream + ")";
+                selectWhere += " and Stream in(" + stream + ")";
             }
         }
-        dsstudent = getDs(columnfield, partwise);
+        dsstudent = getDs(selectWhere, partwise);
         if (partwise == true && dsstudent.Tables[0].Rows.Count > 0)
         {
             DataTable partdt = new DataTable();
@@ -241,15 +241,15 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 if (!string.IsNullOrEmpty(dr["sections"].ToString()))
                 {
                     DataRow dr1;
-                    string sec = dr["sections"].ToString();
-                    if (sec.Trim().ToLower() != "")
+                    string sections = dr["sections"].ToString();
+                    if (sections.Trim().ToLower() != "")
                     {
-                        string[] sec1 = sec.Split(',');
-                        for (int i1 = 0; i1 < sec1.Length; i1++)
+                        string[] sectionNames = sections.Split(',');
+                        for (int index = 0; index < sectionNames.Length; index++)
                         {
                             dr1 = partdt.NewRow();
                             dr1["Parttype"] = dr["Parttype"].ToString();
-                            string sec3 = sec1[i1].ToString();
+                            string sec3 = sectionNames[index].ToString();
                             dr1["sections"] = sec3;
                             dr1["startdate"] = dr["startdate"].ToString();
                             dr1["rollno"] = dr["rollno"].ToString();
@@ -275,15 +275,15 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                     partdt.Rows.Add(dr1);
                 }
             }
-            generateSheetReportpart(partdt, columnfield, false);
+            generateSheetReportpart(partdt, selectWhere, false);
         }
-        else if (subjstrw == true)
+        else if (subjectwise == true)
         {
-            generateSheetReportSubjWise(dsstudent, columnfield);
+            generateSheetReportSubjWise(dsstudent, selectWhere);
         }
         else
         {
-            generateSheetReportSem(dsstudent, columnfield, false);
+            generateSheetReportSem(dsstudent, selectWhere, false);
         }
     }
     DataTable filter(DataView dv)
@@ -315,36 +315,36 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             {
                 bindFilters(0);
                 reportTypeForm();
-                semStrentgh = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, batch, year);
-                semStrentghsub = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, "", "");
-                first();
+                semStrength = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, batch, year);
+                semStrengthsub = d2.semesterCount(ddlBatch.SelectedItem.Text, cblBranch.SelectedItem.Value, "", "");
+                generateReport();
                 visibleFalselb();
-                has.Clear();
-                has.Add("college_code", cblCollege.SelectedItem.Value);
-                has.Add("@testdate", year);
-                has.Add("batch_year", ddlBatch.SelectedItem.Value);
-                has.Add("criteria_no", ddlConcentration.SelectedItem.Value);
-                has.Add("@percent", Convert.ToString(ConfigurationManager.AppSettings["percentage"]));
-                has.Add("@cert", Convert.ToString(2));
-                has.Add("grade_cumulative", Convert.ToString(ConfigurationManager.AppSettings["grade_cumulative"]));
-                has.Add("Credit_Points", Convert.ToString(ConfigurationManager.AppSettings["Credit_Points"]));
+                marksFetchParameters.Clear();
+                marksFetchParameters.Add("college_code", cblCollege.SelectedItem.Value);
+                marksFetchParameters.Add("@testdate", year);
+                marksFetchParameters.Add("batch_year", ddlBatch.SelectedItem.Value);
+                marksFetchParameters.Add("criteria_no", ddlConcentration.SelectedItem.Value);
+                marksFetchParameters.Add("@percent", Convert.ToString(ConfigurationManager.AppSettings["percentage"]));
+                marksFetchParameters.Add("@cert", Convert.ToString(2));
+                marksFetchParameters.Add("grade_cumulative", Convert.ToString(ConfigurationManager.AppSettings["grade_cumulative"]));
+                marksFetchParameters.Add("Credit_Points", Convert.ToString(ConfigurationManager.AppSettings["Credit_Points"]));
                 if (ddlSem.Items.Count > 0)
-                    has.Add("@semester", Convert.ToString(ddlSem.SelectedItem.Text));
-                ds = d2.select_method_wo_parameter("Proc_Common_Marksfetch", "sp", has);
+                    marksFetchParameters.Add("@semester", Convert.ToString(ddlSem.SelectedItem.Text));
+                ds = d2.select_method_wo_parameter("Proc_Common_Marksfetch", "sp", marksFetchParameters);
                 try
                 {
                     limitval = d2.GetFunctionv("select LabelPrefix from Grade_master where college_code='" + SqlText(cblCollege.SelectedItem.Value) + "' and batch_year in ('" + SqlText(ddlBatch.SelectedItem.Value) + "')and Degree_code ='" + SqlText(cblBranch.SelectedItem.Value) + "' and Semester = 1 and Exam_Year='" + DateTime.Now.Year + "'and exam_month='" + DateTime.Now.Month + "'");
-                    string[] getstuff = limitval.Split(',');
-                    if (getstuff.Length > 1)
+                    string[] gradeRanges = limitval.Split(',');
+                    if (gradeRanges.Length > 1)
                     {
-                        for (int h1 = 0; h1 < getstuff.Length; h1++)
+                        for (int index = 0; index < gradeRanges.Length; index++)
                         {
-                            string[] getstuff1 = getstuff[h1].ToString().Split('-');
-                            int minlimit = Convert.ToInt32(getstuff1[1]);
-                            int maxlimt = Convert.ToInt32(getstuff1[2]);
-                            for (int limitnine = minlimit; limitnine <= maxlimt + 9; limitnine = limitnine + 10)
+                            string[] range = gradeRanges[index].ToString().Split('-');
+                            int minlimit = Convert.ToInt32(range[1]);
+                            int maxlimit = Convert.ToInt32(range[2]);
+                            for (int limit = minlimit; limit <= maxlimit + 9; limit = limit + 10)
                             {
-                                limitpoints.Add(limitnine, maxlimt - limitnine);
+                                limitpoints.Add(limit, maxlimit - limit);
                             }
                         }
                     }
@@ -865,31 +865,31 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     /// </summary>
     public string CheckBoxDuplicates(Object obj)
     {
-        int ij = 0;
-        string ctrlval = "";
-        string selecitem = "";
+        int count = 0;
+        string firstText = "";
+        string selectedText = "";
         DropDownList txt2 = new DropDownList();
         if (obj.GetType() == typeof(CheckBoxList))
         {
-            CheckBoxList chkl_class = new CheckBoxList();
-            chkl_class = (CheckBoxList)obj;
-            foreach (ListItem li in chkl_class.Items)
+            CheckBoxList cbl = new CheckBoxList();
+            cbl = (CheckBoxList)obj;
+            foreach (ListItem li in cbl.Items)
             {
                 if (li.Selected == true)
                 {
-                    ij = ij + 1;
-                    selecitem = li.Text.ToString().Trim();
-                    if (ij == 1)
+                    count = count + 1;
+                    selectedText = li.Text.ToString().Trim();
+                    if (count == 1)
                     {
-                        ctrlval = li.Text;
-                        foreach (ListItem li2 in chkl_class.Items)
+                        firstText = li.Text;
+                        foreach (ListItem li2 in cbl.Items)
                         {
-                            if (selecitem == li2.Text.ToString())
+                            if (selectedText == li2.Text.ToString())
                             {
                             }
-                            else if (li2.Text.ToString() == ctrlval.ToString())
+                            else if (li2.Text.ToString() == firstText.ToString())
                             {
-                                chkl_class.Items[chkl_class.Items.IndexOf(li2)].Selected = false;
+                                cbl.Items[cbl.Items.IndexOf(li2)].Selected = false;
                             }
                         }
                     }
@@ -902,14 +902,14 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             ddl = (DropDownList)obj;
             foreach (ListItem li in ddl.Items)
             {
-                ij = ij + 1;
-                if (ij == 1)
+                count = count + 1;
+                if (count == 1)
                 {
-                    ctrlval = li.Text;
+                    firstText = li.Text;
                 }
                 else
                 {
-                    if (ctrlval.ToString() == li.Text.ToString())
+                    if (firstText.ToString() == li.Text.ToString())
                     {
                         txt2.Text = "1";
                         return txt2.Text; ;
@@ -917,7 +917,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 }
             }
         }
-        return ctrlval;
+        return firstText;
     }
 
     DAccess2 d2 = new DAccess2();
@@ -936,18 +936,18 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         get { return Convert.ToString(Session["usercode"]); }
     }
 
-    string useRedirectUrlPath
+    string reportHeading
     {
-        get { return Convert.ToString(ViewState["useRedirectUrlPath"]); }
-        set { ViewState["useRedirectUrlPath"] = value; }
+        get { return Convert.ToString(ViewState["reportHeading"]); }
+        set { ViewState["reportHeading"] = value; }
     }
 
     /// <summary>
     /// Report heading: college, batch, degree, branch, report type and part type
     /// </summary>
-    void useRedirectUrlReport()
+    void bindReportHeading()
     {
-        useRedirectUrlPath = txtCollege.Text + " - " + ddlBatch.SelectedValue + " - " + txtDegree.Text + " - " + txtBranch.Text + " - " + ddlReportType.SelectedItem.Text + " - " + ddlPartType.SelectedValue;
+        reportHeading = txtCollege.Text + " - " + ddlBatch.SelectedValue + " - " + txtDegree.Text + " - " + txtBranch.Text + " - " + ddlReportType.SelectedItem.Text + " - " + ddlPartType.SelectedValue;
     }
 
     string[] textName()
@@ -1236,16 +1236,16 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         try
         {
             visibleFalselb();
-            subjstrw = ddlReportType.SelectedValue == "2";
+            subjectwise = ddlReportType.SelectedValue == "2";
             partwise = ddlReportType.SelectedValue == "3";
             subjectFormat = ddlSubReportType.SelectedIndex;
             subjectAverage = subjectFormat >= 0 && ddlSubReportType.SelectedItem.Text == "Average";
-            if (subjstrw == true && cblSubject.SelectedIndex < 0)
+            if (subjectwise == true && cblSubject.SelectedIndex < 0)
             {
                 alertMessage("Please Select Subject");
                 return;
             }
-            first();
+            generateReport();
             ddlSubReportType.SelectedIndex = Math.Min(subjectFormat, ddlSubReportType.Items.Count - 1);
         }
         catch (Exception ex)
@@ -1262,9 +1262,9 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     /// <summary>
     /// The chosen students' subject marks; for the part-wise report, one row a student and part with its total and average
     /// </summary>
-    DataSet getDs(string columnfield, bool partwise)
+    DataSet getDs(string selectWhere, bool partwise)
     {
-        string from = " from Registration, ExamTotal, subject, subjecttype, Degree, Course, Department, collinfo where ExamTotal.roll_no=Registration.Roll_No and subject.subject_no=ExamTotal.subject_no and subjecttype.subtype_no=subject.subtype_no and Degree.Degree_code=Registration.degree_code and Course.Course_Id=Degree.Course_Id and Department.Dept_Code=Degree.Dept_Code and collinfo.college_code=Registration.college_code and Registration.college_code in(" + selectedValues(cblCollege) + ") and Registration.degree_code in(" + selectedValues(cblBranch) + ") and Registration.Batch_Year='" + SqlText(ddlBatch.SelectedValue) + "' and subjecttype.semester in(" + selectedValues(cblSem) + ")" + columnfield;
+        string from = " from Registration, ExamTotal, subject, subjecttype, Degree, Course, Department, collinfo where ExamTotal.roll_no=Registration.Roll_No and subject.subject_no=ExamTotal.subject_no and subjecttype.subtype_no=subject.subtype_no and Degree.Degree_code=Registration.degree_code and Course.Course_Id=Degree.Course_Id and Department.Dept_Code=Degree.Dept_Code and collinfo.college_code=Registration.college_code and Registration.college_code in(" + selectedValues(cblCollege) + ") and Registration.degree_code in(" + selectedValues(cblBranch) + ") and Registration.Batch_Year='" + SqlText(ddlBatch.SelectedValue) + "' and subjecttype.semester in(" + selectedValues(cblSem) + ")" + selectWhere;
         if (partwise == true)
         {
             return d2.select_method_wo_parameter("select Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No as rollno, Registration.college_code as collegecode, sum(ExamTotal.total) as Total, isnull(Registration.penallymark, 0) as penallymark, round(avg(ExamTotal.total), 2) as average" + from + " group by Parttype, Registration.Sections, Registration.startdate, Registration.Roll_No, Registration.college_code, Registration.penallymark", "Text");
@@ -1334,7 +1334,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     void rankRow(DataTable report, DataRow row, string group, string heading)
     {
         string partition = string.Empty;
-        CheckBoxList groupBy = subjstrw == true ? cblSubGroupBy : cblGroupBy;
+        CheckBoxList groupBy = subjectwise == true ? cblSubGroupBy : cblGroupBy;
         foreach (ListItem li in groupBy.Items)
         {
             if (chkDepartmentWise.Checked == true && li.Selected == true)
@@ -1343,7 +1343,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             }
         }
         string rankBy = ddlRankBy.SelectedItem.Text == "Over All Total" ? "Total Secured Marks" : ddlRankBy.SelectedItem.Text;
-        if (subjstrw == true)
+        if (subjectwise == true)
         {
             rankBy = subjectAverage == true ? "Average" : "Total Secured Marks";
         }
@@ -1409,7 +1409,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     /// <summary>
     /// Semester Wise: each student's marks of each ticked semester, each semester ranked on its own
     /// </summary>
-    void generateSheetReportSem(DataSet dsstudent, string columnfield, bool print)
+    void generateSheetReportSem(DataSet dsstudent, string selectWhere, bool print)
     {
         DataTable report = reportTable();
         DataTable marks = dsstudent.Tables[0];
@@ -1426,7 +1426,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     /// <summary>
     /// Subject Wise: each ticked subject ranked on its own (individual total), or one row a student over the ticked subjects (cumulative)
     /// </summary>
-    void generateSheetReportSubjWise(DataSet dsstudent, string columnfield)
+    void generateSheetReportSubjWise(DataSet dsstudent, string selectWhere)
     {
         DataTable report = reportTable();
         DataTable marks = dsstudent.Tables[0];
@@ -1455,10 +1455,10 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     /// <summary>
     /// Consolidate Report: each student's part total less penallymark, with the average, one rank list a section
     /// </summary>
-    void generateSheetReportpart(DataTable partdt, string columnfield, bool print)
+    void generateSheetReportpart(DataTable partdt, string selectWhere, bool print)
     {
         DataTable report = reportTable();
-        DataTable marks = getDs(columnfield, false).Tables[0];
+        DataTable marks = getDs(selectWhere, false).Tables[0];
         foreach (DataRow part in partdt.Rows)
         {
             DataRow[] subjects = marks.Select("roll_no='" + SqlText(part["rollno"].ToString()) + "'");
@@ -1534,6 +1534,6 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
 
     protected void btnprintmaster1_Click(object sender, EventArgs e)
     {
-        Printcontrol1.ShowPrint(FpStudentsRankList, useRedirectUrlPath);
+        Printcontrol1.ShowPrint(FpStudentsRankList, reportHeading);
     }
 }
