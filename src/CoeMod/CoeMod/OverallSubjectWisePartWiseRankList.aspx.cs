@@ -80,8 +80,8 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             }
             ddlRankBySubject.Items.Clear();
             ddlSubReportType.Items.Clear();
-            ddlSubReportType.Items.Add(formats[0] + "");
-            ddlSubReportType.Items.Add(formats[1] + "");
+            ddlSubReportType.Items.Add(formats[0]);
+            ddlSubReportType.Items.Add(formats[1]);
             if (semStrengthsub == 1)
                 ddlSubReportType.Items.RemoveAt(1);
             if (CheckBoxDuplicates(ddlSubReportType) == "1")
@@ -149,7 +149,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             ddlSubReportType.Items.Clear();
             for (int index = 0; index < totalFormats.Length; index++)
             {
-                ddlSubReportType.Items.Add(totalFormats[index] + "");
+                ddlSubReportType.Items.Add(totalFormats[index]);
             }
             if (semStrength == 1 && semStrengthsub != 1)
             {
@@ -249,8 +249,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                         {
                             dr1 = partdt.NewRow();
                             dr1["Parttype"] = dr["Parttype"].ToString();
-                            string sec3 = sectionNames[index].ToString();
-                            dr1["sections"] = sec3;
+                            dr1["sections"] = sectionNames[index];
                             dr1["startdate"] = dr["startdate"].ToString();
                             dr1["rollno"] = dr["rollno"].ToString();
                             dr1["collegecode"] = dr["collegecode"].ToString();
@@ -324,12 +323,12 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 marksFetchParameters.Add("@testdate", year);
                 marksFetchParameters.Add("batch_year", ddlBatch.SelectedItem.Value);
                 marksFetchParameters.Add("criteria_no", ddlConcentration.SelectedItem.Value);
-                marksFetchParameters.Add("@percent", Convert.ToString(ConfigurationManager.AppSettings["percentage"]));
-                marksFetchParameters.Add("@cert", Convert.ToString(2));
-                marksFetchParameters.Add("grade_cumulative", Convert.ToString(ConfigurationManager.AppSettings["grade_cumulative"]));
-                marksFetchParameters.Add("Credit_Points", Convert.ToString(ConfigurationManager.AppSettings["Credit_Points"]));
+                marksFetchParameters.Add("@percent", ConfigurationManager.AppSettings["percentage"]);
+                marksFetchParameters.Add("@cert", "2");
+                marksFetchParameters.Add("grade_cumulative", ConfigurationManager.AppSettings["grade_cumulative"]);
+                marksFetchParameters.Add("Credit_Points", ConfigurationManager.AppSettings["Credit_Points"]);
                 if (ddlSem.Items.Count > 0)
-                    marksFetchParameters.Add("@semester", Convert.ToString(ddlSem.SelectedItem.Text));
+                    marksFetchParameters.Add("@semester", ddlSem.SelectedItem.Text);
                 ds = d2.select_method_wo_parameter("Proc_Common_Marksfetch", "sp", marksFetchParameters);
                 try
                 {
@@ -339,7 +338,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                     {
                         for (int index = 0; index < gradeRanges.Length; index++)
                         {
-                            string[] range = gradeRanges[index].ToString().Split('-');
+                            string[] range = gradeRanges[index].Split('-');
                             int minlimit = Convert.ToInt32(range[1]);
                             int maxlimit = Convert.ToInt32(range[2]);
                             for (int limit = minlimit; limit <= maxlimit + 9; limit = limit + 10)
@@ -380,7 +379,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             columnValues.Tables.Add(dirAcc.selectDataTable(selectCommand));
             selectCommand = "select value from Master_Settings where settings ='Exam Code Need' and value = '1'";
             columnValues.Tables.Add(dirAcc.selectDataTable(selectCommand));
-            selectCommand = "select case when isnull(value,'M+R') ='''M+R''' then value else '''M+R''' end as value from Master_Settings where settings ='Total Mark Formula' and usercode = '" + SqlText(Convert.ToString(usercode)) + "'";
+            selectCommand = "select case when isnull(value,'M+R') ='''M+R''' then value else '''M+R''' end as value from Master_Settings where settings ='Total Mark Formula' and usercode = '" + SqlText(usercode) + "'";
             columnValues.Tables.Add(dirAcc.selectDataTable(selectCommand));
             columnValues.Tables.Add(LoadPartType());
             for (int index = 0; index < columnCount; index++)
@@ -407,7 +406,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                             dataView.RowFilter = "linkName='staffname'";
                             if (dataView.Count > 0)
                             {
-                                cblColumnOrder.Items[index].Text = "" + dataView[0]["linkvalue"] + "";
+                                cblColumnOrder.Items[index].Text = dataView[0]["linkvalue"].ToString();
                             }
                         }
                         break;
@@ -468,7 +467,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             return;
         }
 
-        string partTypeName = ddlPartType.SelectedItem.Text.Trim().ToLower().Trim();
+        string partTypeName = ddlPartType.SelectedItem.Text.Trim().ToLower();
         switch (partTypeName)
         {
             case "part i":
@@ -581,7 +580,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                                         dataView = new DataView(dsPart.Tables[0]);
                                         rowFilter = dsPart.Tables[1].Rows[rowIndex]["Configurationname"].ToString();
                                         rowFilter = rowFilter.Split('-')[3];  //part_type
-                                        if (rowFilter.Trim().ToLower() == "part" + value.ToString().Trim().ToLower())
+                                        if (rowFilter.Trim().ToLower() == "part" + value.Trim().ToLower())
                                         {
                                             dataView.RowFilter = "Part_Type='" + value.Trim() + "'";
                                             if (dataView.Count > 0)
@@ -647,8 +646,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         }
         catch { }
 
-        DataTable result = new DataTable();
-        return result;
+        return new DataTable();
     }
 
     int count = 0;
@@ -660,7 +658,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     {
         try
         {
-            if (cblCollege.Items.Count == 0 && cblBranch.Items.Count == 0 && cblBranch.Items.Count == 0 && ddlPartType.Items.Count == 0 || this.cblPartType.Items.Count == 0)
+            if (cblCollege.Items.Count == 0 && cblBranch.Items.Count == 0 && ddlPartType.Items.Count == 0 || cblPartType.Items.Count == 0)
                 return;
             int partCount = cblPartType.Items.Count;
             int cblCount = cblBranch.Items.Count;
@@ -698,11 +696,11 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                                     rowFilter = configValues.Tables[0].Rows[rowIndex]["Configurationname"].ToString();
                                     string value = configValues.Tables[0].Rows[rowIndex]["Configurationvalue"].ToString();
                                     rowFilter = rowFilter.Split('-')[2];
-                                    if (cblBranch.Items[index].Value.ToString().Trim() == rowFilter.Trim())
+                                    if (cblBranch.Items[index].Value.Trim() == rowFilter.Trim())
                                     {
                                         rowFilter = configValues.Tables[0].Rows[rowIndex]["Configurationname"].ToString();
                                         rowFilter = rowFilter.Split('-')[3];
-                                        if (rowFilter.Trim().ToLower() == "part" + value.ToString().Trim().ToLower())
+                                        if (rowFilter.Trim().ToLower() == "part" + value.Trim().ToLower())
                                         {
                                             DataTable partTable = new DataTable();
                                             partTable.Columns.Add("Part_Type");
@@ -809,16 +807,14 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 }
             }
         }
-        catch (Exception ex)
+        catch
         {
-            ex.ToString();
         }
-        return;
     }
 
     public void bindHeaderall()
     {
-        double count = 1;
+        int count = 1;
 
         for (int i = 0; i < cblColumnOrder.Items.Count; i++)
         {
@@ -868,26 +864,24 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         int count = 0;
         string firstText = "";
         string selectedText = "";
-        DropDownList txt2 = new DropDownList();
         if (obj.GetType() == typeof(CheckBoxList))
         {
-            CheckBoxList cbl = new CheckBoxList();
-            cbl = (CheckBoxList)obj;
+            CheckBoxList cbl = (CheckBoxList)obj;
             foreach (ListItem li in cbl.Items)
             {
                 if (li.Selected == true)
                 {
                     count = count + 1;
-                    selectedText = li.Text.ToString().Trim();
+                    selectedText = li.Text.Trim();
                     if (count == 1)
                     {
                         firstText = li.Text;
                         foreach (ListItem li2 in cbl.Items)
                         {
-                            if (selectedText == li2.Text.ToString())
+                            if (selectedText == li2.Text)
                             {
                             }
-                            else if (li2.Text.ToString() == firstText.ToString())
+                            else if (li2.Text == firstText)
                             {
                                 cbl.Items[cbl.Items.IndexOf(li2)].Selected = false;
                             }
@@ -898,8 +892,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
         }
         else if (obj.GetType() == typeof(DropDownList))
         {
-            DropDownList ddl = new DropDownList();
-            ddl = (DropDownList)obj;
+            DropDownList ddl = (DropDownList)obj;
             foreach (ListItem li in ddl.Items)
             {
                 count = count + 1;
@@ -909,10 +902,9 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
                 }
                 else
                 {
-                    if (firstText.ToString() == li.Text.ToString())
+                    if (firstText == li.Text)
                     {
-                        txt2.Text = "1";
-                        return txt2.Text; ;
+                        return "1";
                     }
                 }
             }
