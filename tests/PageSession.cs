@@ -9,7 +9,7 @@ using System.Text.RegularExpressions;
 public class PageSession
 {
     const string Url = "http://127.0.0.1:8080/CoeMod/OverallSubjectWisePartWiseRankList.aspx";
-    public const string P = "ctl00$MainContent$";
+    public const string NamePrefix = "ctl00$MainContent$";
     static bool loaded;
     readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
     public string Html;
@@ -35,9 +35,9 @@ public class PageSession
         var form = new Dictionary<string, string>();
         foreach (Match input in Regex.Matches(Html, "<input([^>]*)>"))
         {
-            string a = input.Groups[1].Value, name = Attr(a, "name"), type = Attr(a, "type") ?? "text";
-            if (name == null || a.Contains("disabled=\"disabled\"") || type == "submit" || type == "image") continue;
-            if (type != "checkbox" || a.Contains("checked=\"checked\"")) form[name] = WebUtility.HtmlDecode(Attr(a, "value") ?? "on");
+            string attributes = input.Groups[1].Value, name = Attr(attributes, "name"), type = Attr(attributes, "type") ?? "text";
+            if (name == null || attributes.Contains("disabled=\"disabled\"") || type == "submit" || type == "image") continue;
+            if (type != "checkbox" || attributes.Contains("checked=\"checked\"")) form[name] = WebUtility.HtmlDecode(Attr(attributes, "value") ?? "on");
         }
         foreach (Match select in Regex.Matches(Html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
         {
@@ -57,11 +57,11 @@ public class PageSession
     public PageSession Post(string target = "", Dictionary<string, string> set = null, string[] unset = null, string button = null)
     {
         var form = Form();
-        form["__EVENTTARGET"] = target == "" ? "" : P + target;
+        form["__EVENTTARGET"] = target == "" ? "" : NamePrefix + target;
         form["__EVENTARGUMENT"] = "";
-        foreach (string name in unset ?? new string[0]) form.Remove(P + name);
-        foreach (var field in set ?? new Dictionary<string, string>()) form[P + field.Key] = field.Value;
-        if (button != null) form[P + button] = "x";
+        foreach (string name in unset ?? new string[0]) form.Remove(NamePrefix + name);
+        foreach (var field in set ?? new Dictionary<string, string>()) form[NamePrefix + field.Key] = field.Value;
+        if (button != null) form[NamePrefix + button] = "x";
         Response = client.PostAsync(Url, new FormUrlEncodedContent(form)).Result;
         Html = Response.Content.ReadAsStringAsync().Result;
         return this;
@@ -70,10 +70,10 @@ public class PageSession
     public PageSession Go(Dictionary<string, string> set = null) => Post(set: set, button: "btnGo");
 
     /// <summary>The texts of a list's entries, "*" before each ticked one.</summary>
-    public List<string> Items(string list) => Regex.Matches(Html, "name=\"" + Regex.Escape(P + list) + "\\$\\d+\"([^>]*)>\\s*<label[^>]*>([^<]*)")
+    public List<string> Items(string list) => Regex.Matches(Html, "name=\"" + Regex.Escape(NamePrefix + list) + "\\$\\d+\"([^>]*)>\\s*<label[^>]*>([^<]*)")
         .Select(m => (m.Groups[1].Value.Contains("checked") ? "*" : "") + WebUtility.HtmlDecode(m.Groups[2].Value)).ToList();
 
-    public List<string> Options(string list) => Regex.Matches(Regex.Match(Html, "name=\"" + Regex.Escape(P + list) + "\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]*>([^<]*)")
+    public List<string> Options(string list) => Regex.Matches(Regex.Match(Html, "name=\"" + Regex.Escape(NamePrefix + list) + "\".*?</select>", RegexOptions.Singleline).Value, "<option[^>]*>([^<]*)")
         .Select(m => WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
 
     public string Value(string id) => WebUtility.HtmlDecode(Attr(Regex.Match(Html, "<input[^>]*id=\"ctl00_MainContent_" + id + "\"[^>]*>").Value, "value"));
