@@ -861,7 +861,7 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     /// </summary>
     public string CheckBoxDuplicates(Object obj)
     {
-        int count = 0;
+        int itemCount = 0;
         string firstText = "";
         string selectedText = "";
         if (obj.GetType() == typeof(CheckBoxList))
@@ -871,9 +871,9 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             {
                 if (li.Selected == true)
                 {
-                    count = count + 1;
+                    itemCount = itemCount + 1;
                     selectedText = li.Text.Trim();
-                    if (count == 1)
+                    if (itemCount == 1)
                     {
                         firstText = li.Text;
                         foreach (ListItem li2 in cbl.Items)
@@ -895,8 +895,8 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
             DropDownList ddl = (DropDownList)obj;
             foreach (ListItem li in ddl.Items)
             {
-                count = count + 1;
-                if (count == 1)
+                itemCount = itemCount + 1;
+                if (itemCount == 1)
                 {
                     firstText = li.Text;
                 }
@@ -1078,17 +1078,17 @@ public partial class CoeMod_SubjectsPartWiseRankList : System.Web.UI.Page
     /// </summary>
     void reportTypeForm()
     {
-        bool subjectWise = ddlReportType.SelectedValue == "2";
-        lblSubject.Visible = subjectWise;
-        txtSubject.Visible = subjectWise;
-        pnlSubject.Visible = subjectWise;
-        ddlRankBy.Visible = !subjectWise;
-        ddlRankBySubject.Visible = subjectWise;
-        lblSubReportType.Visible = subjectWise;
-        ddlSubReportType.Visible = subjectWise;
+        bool subjectReport = ddlReportType.SelectedValue == "2";
+        lblSubject.Visible = subjectReport;
+        txtSubject.Visible = subjectReport;
+        pnlSubject.Visible = subjectReport;
+        ddlRankBy.Visible = !subjectReport;
+        ddlRankBySubject.Visible = subjectReport;
+        lblSubReportType.Visible = subjectReport;
+        ddlSubReportType.Visible = subjectReport;
         divGroupBy.Visible = chkDepartmentWise.Checked;
-        divAll.Visible = !subjectWise;
-        divSubjectWise.Visible = subjectWise;
+        divAll.Visible = !subjectReport;
+        divSubjectWise.Visible = subjectReport;
     }
 
     protected void chkCollege_CheckedChanged(object sender, EventArgs e)
